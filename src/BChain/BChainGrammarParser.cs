@@ -2,7 +2,7 @@ using System;
 using Talrotro.FunctionBuilder.Common.Parsers;
 using Talrotro.FunctionBuilder.Services.BChain.Enumerations;
 using Talrotro.FunctionBuilder.Services.Bql.Grammar;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using System.Linq;
 

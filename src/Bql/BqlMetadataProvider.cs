@@ -8,7 +8,7 @@ using Talrotro.FunctionBuilder.Common.IO;
 using Talrotro.FunctionBuilder.Common.Logging;
 using Talrotro.FunctionBuilder.Metadata.BQL;
 using Talrotro.Util.RPlusBundle;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 
 namespace Talrotro.FunctionBuilder.Services.Bql

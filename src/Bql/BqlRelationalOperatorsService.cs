@@ -139,7 +139,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 			}
 
 			// The next-param entry is always first, even when no operator matches the data type.
-			result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParam, Key = "Next Param", DisplayName = "Complete edit and move to the next parameter." });
+			result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParameter, Key = "Next Param", DisplayName = "Complete edit and move to the next parameter." });
 
 			return result.AsEnumerable();
 		}
@@ -185,11 +185,11 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 			// list is the same either way.
 			if (isCellReference)
 			{
-				result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParam, Key = "Next Param", DisplayName = "Excel reference. Move to the next parameter." });
+				result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParameter, Key = "Next Param", DisplayName = "Excel reference. Move to the next parameter." });
 			}
 			else
 			{
-				result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParam, Key = "Next Param", DisplayName = "Complete edit and move to the next parameter." });
+				result.Insert(0, new KeyDescriptionTuple { Action = KeyDescriptionActionEnum.NextParameter, Key = "Next Param", DisplayName = "Complete edit and move to the next parameter." });
 			}
 
 			return result.AsEnumerable();

@@ -7,7 +7,7 @@ namespace Talrotro.FunctionBuilder.Services.DynamicParameter
     using Talrotro.FunctionBuilder.Metadata.Enumerations;
     using Talrotro.FunctionBuilder.ParamsService;
     using Talrotro.Services.FxToolkitServices.Enumerations;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Talrotro.FunctionBuilder.Common.IO;
 using Talrotro.FunctionBuilder.Common.Logging;

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 
-using Talrotro.FunctionBuilder.Common.Converters;
-using Talrotro.FunctionBuilder.Common.DRM;
-using Talrotro.FunctionBuilder.Common.DRM.Enums;
-using Talrotro.FunctionBuilder.Common.DRM.Interfaces;
 using Talrotro.FunctionBuilder.Common.IO;
 using Talrotro.FunctionBuilder.Common.Logging;
 using Talrotro.FunctionBuilder.Metadata.Data.Interfaces;

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Talrotro.FunctionBuilder.Common.Converters;
-using Talrotro.FunctionBuilder.Common.DRM;
-using Talrotro.FunctionBuilder.Common.DRM.Enums;
-using Talrotro.FunctionBuilder.Common.DRM.Interfaces;
 using Talrotro.FunctionBuilder.Metadata.Data;
 using Talrotro.FunctionBuilder.Metadata.Data.Interfaces;
 using Talrotro.FunctionBuilder.Metadata.Elements;
