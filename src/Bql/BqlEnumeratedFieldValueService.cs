@@ -155,7 +155,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                     },
                     new KeyDescriptionTuple()
                     {
-                            Key = "JPW",
+                            Key = "JPY",
                             Description = "JAPANESE YEN"
                     },
                     new KeyDescriptionTuple()

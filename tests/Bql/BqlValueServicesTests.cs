@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using Talrotro.FunctionBuilder.Common.Enumerations;
+using Talrotro.FunctionBuilder.Common.Tuples;
+using Talrotro.FunctionBuilder.Services.Bql;
+using Unity;
+using Xunit;
+
+namespace Talrotro.FunctionBuilder.Services.Tests.Bql
+{
+    public class BqlValueServicesTests
+    {
+        private readonly IUnityContainer _container = new UnityContainer();
+
+        private static string[] Keys(IEnumerable<KeyDescriptionTuple> entries)
+        {
+            return entries.Select(e => e.Key).ToArray();
+        }
+
+        [Fact]
+        public void RelationalOperatorsAreFilteredByDataTypeAndByPrefixOrDescription()
+        {
+            var service = _container.Resolve<BqlRelationalOperatorsService>();
+            var stringField = new Dictionary<string, object> { { "BqlFieldDataTypeEnum", BqlFieldDataTypeEnum.String } };
+
+            Assert.Equal(new[] { "Next Param", "=", "=^", "=~" }, Keys(service.GetMatchingEntries("", 20, stringField)));
+            Assert.Equal(new[] { "Next Param", "<", "<=", ">", ">=" }, Keys(service.GetMatchingEntries("", 4, null)));
+            Assert.Equal(new[] { "Next Param", "=", "=~", "=^" }, Keys(service.GetMatchingEntries("equal", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", "String" } })));
+            Assert.Equal(new[] { "Next Param", ">", ">=", "><" }, Keys(service.GetMatchingEntries(">", 20)));
+        }
+
+        [Fact]
+        public void ACellReferenceChangesOnlyTheNextParamText()
+        {
+            var service = _container.Resolve<BqlRelationalOperatorsService>();
+
+            var reference = service.GetMatchingEntries("<", 20, new Dictionary<string, object> { { "IsCellReference", true } }).ToList();
+            var plain = service.GetMatchingEntries("<", 20).ToList();
+
+            Assert.Equal("Excel reference. Move to the next parameter.", reference[0].DisplayName);
+            Assert.Equal("Complete edit and move to the next parameter.", plain[0].DisplayName);
+            Assert.Equal(Keys(plain), Keys(reference));
+        }
+
+        [Fact]
+        public void LogicalOperatorsMatchByPrefixOrDescription()
+        {
+            var service = _container.Resolve<BqlLogicalOperatorsService>();
+
+            Assert.Equal(new[] { "Next Param", "AND", "OR" }, Keys(service.GetMatchingEntries("", 10)));
+            Assert.Equal(new[] { "Next Param", "AND" }, Keys(service.GetMatchingEntries("", 1)));
+            Assert.Equal(new[] { "Next Param", "OR" }, Keys(service.GetMatchingEntries("or", 10)));
+        }
+
+        [Fact]
+        public void EqualityAndDefaultValues()
+        {
+            Assert.Equal(new[] { "Next Param", "True", "False" }, Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries(null, 10)));
+            Assert.Equal(new[] { "Next Param", "False" }, Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries("f", 10)));
+            Assert.True(_container.Resolve<BqlDefaultValuesService>().GetMatchingEntries("x", 10).Single().IsDefaultValue);
+        }
+
+        [Fact]
+        public void EnumeratedValuesMatchKeyOrDescriptionIgnoringCase()
+        {
+            var service = _container.Resolve<BqlEnumeratedFieldValueService>();
+
+            Assert.Equal(new[] { "AUD", "CAD", "HKD", "SGD", "USD" }, Keys(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "crncy" } })));
+            Assert.Equal(new[] { "JPY" }, Keys(service.GetMatchingEntries("yen", 10, new Dictionary<string, object> { { "FieldId", "CRNCY" } })));
+            Assert.Empty(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "CPN" } }));
+            Assert.True(service.GetIsEnumeratedField("loan_typ"));
+            Assert.False(service.GetIsEnumeratedField("CPN"));
+        }
+    }
+}
