@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
@@ -6,11 +7,18 @@ using NLog.Targets;
 namespace Talrotro.FunctionBuilder.Services.Tests
 {
     /// <summary>
-    /// Routes every NLog entry of the test run to memory, so a test can see what was logged.
+    /// Routes every NLog entry of the test run to memory from the start, so a test can see what
+    /// was logged.
     /// </summary>
     public static class LogCapture
     {
-        private static readonly MemoryTarget Target = Create();
+        private static MemoryTarget Target;
+
+        [ModuleInitializer]
+        internal static void Start()
+        {
+            Target = Create();
+        }
 
         public static IList<string> Logs
         {

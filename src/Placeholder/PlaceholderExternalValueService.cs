@@ -6,6 +6,8 @@ using Timers = System.Timers;
 
 using Talrotro.FunctionBuilder.Common.Data;
 using Talrotro.FunctionBuilder.Common.Interfaces;
+using Talrotro.FunctionBuilder.Metadata.Data.Interfaces;
+using Talrotro.FunctionBuilder.Services.FunctionDataResolver;
 
 using NLog;
 using Talrotro.FunctionBuilder.Common;
@@ -16,7 +18,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
     /// Stands in for a real resolver: each value is resolved on a timer thread after a random short
     /// delay.
     /// </summary>
-    public class PlaceholderExternalValueService : IExternalValueService
+    public class PlaceholderExternalValueService : IExternalValueService, IParameterExternalValueResolver
     {
         private Random _random = new Random();
 
@@ -66,6 +68,20 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
             }
 
             return tcs.Task;
+        }
+
+        /// <summary>
+        /// Resolves each parameter value through GetExternalValueAsync and waits for the result.
+        /// </summary>
+        public void ResolveExternalValues(IEnumerable<IParameterValueData> parameterValueDatas)
+        {
+            var pvds = parameterValueDatas.ToList();
+            var resolved = GetExternalValueAsync(pvds.Select(pvd => new ExternalValue { TextValue = pvd.StringValue, IsValueLiteral = pvd.IsValueLiteral })).Result.ToList();
+
+            for (int i = 0; i < pvds.Count; i++)
+            {
+                pvds[i].ExternalValue = new[] { resolved[i].ResolvedValue };
+            }
         }
 
     }

@@ -2,8 +2,9 @@
 // request to Host:Port and hands back the JSON answer. There is no terminal here: the answer comes
 // from the data file <operation>.json in the folder that TALROTRO_API_SERVICE_DATA names
 // (by default the data/ApiService folder beside this assembly). The file lists request element
-// values and their answers; a request that no entry matches gets an empty answer, and a missing
-// file fails the task as an unreachable service would.
+// values and their answers (values compare ignoring case, as security names do); a request that
+// no entry matches gets an empty answer, and a missing file fails the task as an unreachable
+// service would.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,7 +30,7 @@ namespace Talrotro.ApiService
                 fillRequest(request);
 
                 var entries = JArray.Parse(File.ReadAllText(Path.Combine(DataFolder(), operation + ".json")));
-                var answer = entries.FirstOrDefault(e => request.Elements.All(el => (string)e["request"]?[el.Name] == el.Value));
+                var answer = entries.FirstOrDefault(e => request.Elements.All(el => string.Equals((string)e["request"]?[el.Name], el.Value, StringComparison.OrdinalIgnoreCase)));
 
                 return answer?["response"] ?? new JObject();
             });

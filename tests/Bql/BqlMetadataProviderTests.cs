@@ -54,14 +54,13 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             var container = new UnityContainer().RegisterType<IFbLogger, FbLogger>();
             Func<string, BqlMetadataRPlusBundleProvider> provider = item => container.Resolve<BqlMetadataRPlusBundleProvider>(
                 new ParameterOverride("bundleId", "bqlmeta"), new ParameterOverride("bundleMajorVersion", 2), new ParameterOverride("bundleItemName", item));
-            var logs = LogCapture.Logs;
 
             var metadata = provider("metadata.json.gz").GetBqlMetadata();
             var missing = provider("other.json.gz").GetBqlMetadata();
 
             Assert.Equal(BqlFieldDataTypeEnum.RelativeDate, metadata.Fields.Single(f => f.Mnemonic == "MATURITY").BqlFieldDataType);
             Assert.Null(missing);
-            Assert.Contains(logs, l => l.StartsWith("Error") && l.Contains("cannot read BqlMetadata"));
+            Assert.Contains(LogCapture.Logs, l => l.StartsWith("Error") && l.Contains("cannot read BqlMetadata"));
         }
     }
 }
