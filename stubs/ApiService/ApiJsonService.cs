@@ -26,7 +26,7 @@ namespace Talrotro.ApiService
         {
             return Task.Run(() =>
             {
-                var request = new Request(operation);
+                var request = new Request();
                 fillRequest(request);
 
                 var entries = JArray.Parse(File.ReadAllText(Path.Combine(DataFolder(), operation + ".json")));

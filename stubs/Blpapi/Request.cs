@@ -1,5 +1,5 @@
-// Stand-in for the terminal API's request (Talrotrolp.Blpapi): a named operation whose elements
-// the caller fills before ApiJsonService sends it.
+// Stand-in for the terminal API's request (Talrotrolp.Blpapi): the elements that the caller fills
+// before ApiJsonService sends it.
 using System.Collections.Generic;
 
 namespace Talrotrolp.Blpapi
@@ -7,13 +7,6 @@ namespace Talrotrolp.Blpapi
     public class Request
     {
         private readonly Dictionary<string, Element> _elements = new Dictionary<string, Element>();
-
-        public Request(string operation)
-        {
-            Operation = operation;
-        }
-
-        public string Operation { get; private set; }
 
         /// <summary>
         /// The element of that name, made on first use.

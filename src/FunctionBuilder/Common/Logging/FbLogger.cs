@@ -15,6 +15,12 @@ namespace Talrotro.FunctionBuilder.Common.Logging
         {
             var callerType = new StackFrame(1, false).GetMethod()?.DeclaringType;
 
+            // A lambda's method belongs to a compiler-made class nested in the caller's class.
+            while (callerType?.DeclaringType != null && callerType.IsDefined(typeof(CompilerGeneratedAttribute), false))
+            {
+                callerType = callerType.DeclaringType;
+            }
+
             return LogManager.GetLogger(callerType?.FullName ?? typeof(FbLogger).FullName);
         }
 
