@@ -12,11 +12,6 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
     {
         private readonly IUnityContainer _container = BqlMetadataFixture.Container();
 
-        private static string[] Keys(IEnumerable<KeyDescriptionTuple> entries)
-        {
-            return entries.Select(e => e.Key).ToArray();
-        }
-
         [Fact]
         public void FieldsAreFoundByMnemonicIdOrDescription()
         {
@@ -34,9 +29,9 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
         {
             var service = _container.Resolve<BqlFieldsService>();
 
-            Assert.Equal(new[] { "PX_LAST", "PX_VOLUME" }, Keys(service.GetMatchingEntries("PR", 10)));
+            Assert.Equal(new[] { "PX_LAST", "PX_VOLUME" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("PR", 10)));
             Assert.Empty(service.GetMatchingEntries("EQY", 10));
-            Assert.Equal(new[] { "CUR_MKT_CAP" }, Keys(service.GetMatchingEntries("MARKET_CAP", 10)));
+            Assert.Equal(new[] { "CUR_MKT_CAP" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("MARKET_CAP", 10)));
             Assert.Empty(service.GetMatchingEntries("filteredFields", 10));
         }
 
@@ -46,8 +41,8 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             var service = _container.Resolve<BqlFieldsService>();
             var exact = new Dictionary<string, object> { { "ExactMatch", true } };
 
-            Assert.Equal(new[] { "CPN" }, Keys(service.GetMatchingEntries("CPN", 10, exact)));
-            Assert.Equal(new[] { "CPN", "CPN_TYP" }, Keys(service.GetMatchingEntries("CPN", 10)));
+            Assert.Equal(new[] { "CPN" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("CPN", 10, exact)));
+            Assert.Equal(new[] { "CPN", "CPN_TYP" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("CPN", 10)));
             Assert.Empty(service.GetMatchingEntries("cpn", 10, exact));
         }
 
@@ -68,8 +63,8 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
         {
             var service = _container.Resolve<BChainFieldsService>();
 
-            Assert.Equal(new[] { "CPN", "CPN_TYP", "PAYMENT_RANK", "PX_LAST" }, Keys(service.GetMatchingEntries("P", 10, new Dictionary<string, object> { { "ChainType", "Bonds" } }).Concat(service.GetMatchingEntries("PX", 10, new Dictionary<string, object> { { "ChainType", "Equities" } }))));
-            Assert.Equal(new[] { "PUT_CALL" }, Keys(service.GetMatchingEntries("P", 10, new Dictionary<string, object> { { "ChainType", "Options" } })));
+            Assert.Equal(new[] { "CPN", "CPN_TYP", "PAYMENT_RANK", "PX_LAST" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("P", 10, new Dictionary<string, object> { { "ChainType", "Bonds" } }).Concat(service.GetMatchingEntries("PX", 10, new Dictionary<string, object> { { "ChainType", "Equities" } }))));
+            Assert.Equal(new[] { "PUT_CALL" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("P", 10, new Dictionary<string, object> { { "ChainType", "Options" } })));
             Assert.Empty(service.GetMatchingEntries("ID_ISIN", 10, new Dictionary<string, object> { { "ChainType", "Bonds" } }));
         }
 
@@ -80,10 +75,10 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
 
             var entries = service.GetMatchingEntries("", 10, new Dictionary<string, object> { { "ChainType", "Bonds" } }).ToList();
 
-            Assert.Equal(new[] { "Next Param", "MATURITY", "CPN", "CPN_TYP", "ISSUE_DT", "PAYMENT_RANK" }, Keys(entries));
+            Assert.Equal(new[] { "Next Param", "MATURITY", "CPN", "CPN_TYP", "ISSUE_DT", "PAYMENT_RANK" }, BqlMetadataFixture.Keys(entries));
             Assert.Equal(KeyDescriptionActionEnum.NextParameter, entries[0].Action);
             Assert.Equal(new[] { null, "COMMONLY USED FIELDS", null }, entries.Take(3).Select(e => e.Header));
-            Assert.Equal(new[] { "Next Param" }, Keys(service.GetMatchingEntries("", 10)));
+            Assert.Equal(new[] { "Next Param" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 10)));
         }
 
         [Fact]
@@ -94,10 +89,10 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             var parameters = service.GetMatchingEntries("PX_LAST", 10).ToList();
             var common = service.GetMatchingEntries(" ", 2, new Dictionary<string, object> { { "ChainType", "Bonds" } });
 
-            Assert.Equal(new[] { "dates", "currency" }, Keys(parameters));
+            Assert.Equal(new[] { "dates", "currency" }, BqlMetadataFixture.Keys(parameters));
             Assert.All(parameters, p => Assert.Equal(KeyDescriptionActionEnum.Name, p.Action));
-            Assert.Equal(new[] { "Next Param", "MATURITY", "CPN" }, Keys(common));
-            Assert.Equal(new[] { "Next Param" }, Keys(service.GetMatchingEntries("", 10, new Dictionary<string, object> { { "ChainType", "Options" } })));
+            Assert.Equal(new[] { "Next Param", "MATURITY", "CPN" }, BqlMetadataFixture.Keys(common));
+            Assert.Equal(new[] { "Next Param" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 10, new Dictionary<string, object> { { "ChainType", "Options" } })));
         }
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using Newtonsoft.Json;
 using Talrotro.FunctionBuilder.Common.Enumerations;
 using Talrotro.FunctionBuilder.Common.Logging;
+using Talrotro.FunctionBuilder.Common.Tuples;
 using Talrotro.FunctionBuilder.Metadata.BQL;
 using Talrotro.FunctionBuilder.Services.Bql;
 using Unity;
@@ -63,6 +66,14 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
                     new BqlParameterGroup { Id = "PG_PRICE", Parameters = new[] { "P3", "P1" } }
                 }
             };
+        }
+
+        /// <summary>
+        /// The keys of suggestion rows, in order.
+        /// </summary>
+        public static string[] Keys(IEnumerable<KeyDescriptionTuple> entries)
+        {
+            return entries.Select(e => e.Key).ToArray();
         }
 
         public static void WriteGzipJson(BqlMetadata metadata, string path)

@@ -12,21 +12,16 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
     {
         private readonly IUnityContainer _container = new UnityContainer();
 
-        private static string[] Keys(IEnumerable<KeyDescriptionTuple> entries)
-        {
-            return entries.Select(e => e.Key).ToArray();
-        }
-
         [Fact]
         public void RelationalOperatorsAreFilteredByDataTypeAndByPrefixOrDescription()
         {
             var service = _container.Resolve<BqlRelationalOperatorsService>();
             var stringField = new Dictionary<string, object> { { "BqlFieldDataTypeEnum", BqlFieldDataTypeEnum.String } };
 
-            Assert.Equal(new[] { "Next Param", "=", "=^", "=~" }, Keys(service.GetMatchingEntries("", 20, stringField)));
-            Assert.Equal(new[] { "Next Param", "<", "<=", ">", ">=" }, Keys(service.GetMatchingEntries("", 4, null)));
-            Assert.Equal(new[] { "Next Param", "=", "=~", "=^" }, Keys(service.GetMatchingEntries("equal", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", "String" } })));
-            Assert.Equal(new[] { "Next Param", ">", ">=", "><" }, Keys(service.GetMatchingEntries(">", 20)));
+            Assert.Equal(new[] { "Next Param", "=", "=^", "=~" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 20, stringField)));
+            Assert.Equal(new[] { "Next Param", "<", "<=", ">", ">=" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 4, null)));
+            Assert.Equal(new[] { "Next Param", "=", "=~", "=^" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("equal", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", "String" } })));
+            Assert.Equal(new[] { "Next Param", ">", ">=", "><" }, BqlMetadataFixture.Keys(service.GetMatchingEntries(">", 20)));
         }
 
         [Fact]
@@ -39,7 +34,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
 
             Assert.Equal("Excel reference. Move to the next parameter.", reference[0].DisplayName);
             Assert.Equal("Complete edit and move to the next parameter.", plain[0].DisplayName);
-            Assert.Equal(Keys(plain), Keys(reference));
+            Assert.Equal(BqlMetadataFixture.Keys(plain), BqlMetadataFixture.Keys(reference));
         }
 
         [Fact]
@@ -47,16 +42,16 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
         {
             var service = _container.Resolve<BqlLogicalOperatorsService>();
 
-            Assert.Equal(new[] { "Next Param", "AND", "OR" }, Keys(service.GetMatchingEntries("", 10)));
-            Assert.Equal(new[] { "Next Param", "AND" }, Keys(service.GetMatchingEntries("", 1)));
-            Assert.Equal(new[] { "Next Param", "OR" }, Keys(service.GetMatchingEntries("or", 10)));
+            Assert.Equal(new[] { "Next Param", "AND", "OR" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 10)));
+            Assert.Equal(new[] { "Next Param", "AND" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 1)));
+            Assert.Equal(new[] { "Next Param", "OR" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("or", 10)));
         }
 
         [Fact]
         public void EqualityAndDefaultValues()
         {
-            Assert.Equal(new[] { "Next Param", "True", "False" }, Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries(null, 10)));
-            Assert.Equal(new[] { "Next Param", "False" }, Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries("f", 10)));
+            Assert.Equal(new[] { "Next Param", "True", "False" }, BqlMetadataFixture.Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries(null, 10)));
+            Assert.Equal(new[] { "Next Param", "False" }, BqlMetadataFixture.Keys(_container.Resolve<BqlEqualityValuesService>().GetMatchingEntries("f", 10)));
             Assert.True(_container.Resolve<BqlDefaultValuesService>().GetMatchingEntries("x", 10).Single().IsDefaultValue);
         }
 
@@ -65,8 +60,8 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
         {
             var service = _container.Resolve<BqlEnumeratedFieldValueService>();
 
-            Assert.Equal(new[] { "AUD", "CAD", "HKD", "SGD", "USD" }, Keys(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "crncy" } })));
-            Assert.Equal(new[] { "JPY" }, Keys(service.GetMatchingEntries("yen", 10, new Dictionary<string, object> { { "FieldId", "CRNCY" } })));
+            Assert.Equal(new[] { "AUD", "CAD", "HKD", "SGD", "USD" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "crncy" } })));
+            Assert.Equal(new[] { "JPY" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("yen", 10, new Dictionary<string, object> { { "FieldId", "CRNCY" } })));
             Assert.Empty(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "CPN" } }));
             Assert.True(service.GetIsEnumeratedField("loan_typ"));
             Assert.False(service.GetIsEnumeratedField("CPN"));
