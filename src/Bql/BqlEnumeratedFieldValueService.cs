@@ -283,7 +283,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                     },
                     new KeyDescriptionTuple()
                     {
-                            Key = "ASSET-BASED<",
+                            Key = "ASSET-BASED",
                             Description = "Asset-Based"
                     },
                 }

@@ -30,7 +30,8 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 			BqlFieldDataTypeEnum.Int,
 			BqlFieldDataTypeEnum.Long,
 			BqlFieldDataTypeEnum.Number,
-			BqlFieldDataTypeEnum.String
+			BqlFieldDataTypeEnum.String,
+			BqlFieldDataTypeEnum.RelativeDate
 		};
 
 		// permitted data types
@@ -39,7 +40,8 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 			BqlFieldDataTypeEnum.Date,
 			BqlFieldDataTypeEnum.Double,
 			BqlFieldDataTypeEnum.Int,
-			BqlFieldDataTypeEnum.Long
+			BqlFieldDataTypeEnum.Long,
+			BqlFieldDataTypeEnum.RelativeDate
 		};
 
 		// Descriptions of all operators

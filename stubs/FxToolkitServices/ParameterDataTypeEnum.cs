@@ -6,7 +6,6 @@ namespace Talrotro.Services.FxToolkitServices.Enumerations
     {
         String,
         Double,
-        Int,
         Boolean,
         Date
     }

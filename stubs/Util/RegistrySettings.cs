@@ -22,7 +22,7 @@ namespace Talrotro.Util
 
             public FileSetting(string fileName)
             {
-                _path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Talrotro", "FunctionBuilder", fileName);
+                _path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Talrotro", "FunctionBuilder", fileName);
             }
 
             public string Value

@@ -132,7 +132,8 @@ ALPHAWITHSPECIALS : (NAMECHAR | SPECIALCHAR)* SPECIALCHAR (NAMECHAR | SPECIALCHA
 // Signed names: -1Y, +CPN.
 SIGNEDALPHANUMERICS : [+-] NAMECHAR* [a-zA-Z_] NAMECHAR* ;
 DATE : [0-9][0-9][0-9][0-9] '-' [0-9][0-9] '-' [0-9][0-9] ;
-LET : [lL][eE][tT] ' '+ ;
+// 'let' as the parser's vocabulary spells it; ALPHA stands earlier and lexes it for the let clause.
+LET : 'let' ;
 
 // Any other character.
 ERRORCHAR : . ;

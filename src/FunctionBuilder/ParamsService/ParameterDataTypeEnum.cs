@@ -7,7 +7,6 @@ namespace Talrotro.FunctionBuilder.ParamsService
     {
         String,
         Double,
-        Int,
         Boolean,
         Date
     }

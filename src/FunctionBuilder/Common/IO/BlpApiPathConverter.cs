@@ -8,8 +8,8 @@ namespace Talrotro.FunctionBuilder.Common.IO
     /// <summary>
     /// Turns a configured path, such as "%LocalAppData%\Talrotro\bxla\file.tbl", into one that
     /// this machine opens: environment variables are expanded and backslashes become the
-    /// machine's directory separator. Where LocalAppData or AppData is not set, as on Linux, the
-    /// user's matching folder stands in for it.
+    /// machine's directory separator. Where LocalAppData is not set, as on Linux, the user's
+    /// local application data folder stands in for it.
     /// </summary>
     public class BlpApiPathConverter
     {
@@ -20,8 +20,7 @@ namespace Talrotro.FunctionBuilder.Common.IO
         private static readonly Dictionary<string, Environment.SpecialFolder> UserFolders =
             new Dictionary<string, Environment.SpecialFolder>(StringComparer.OrdinalIgnoreCase)
             {
-                { "LocalAppData", Environment.SpecialFolder.LocalApplicationData },
-                { "AppData", Environment.SpecialFolder.ApplicationData }
+                { "LocalAppData", Environment.SpecialFolder.LocalApplicationData }
             };
 
         /// <summary>
@@ -46,7 +45,7 @@ namespace Talrotro.FunctionBuilder.Common.IO
 
             if (string.IsNullOrEmpty(value) && UserFolders.TryGetValue(name, out folder))
             {
-                value = Environment.GetFolderPath(folder, Environment.SpecialFolderOption.Create);
+                value = Environment.GetFolderPath(folder, Environment.SpecialFolderOption.DoNotVerify);
             }
 
             return string.IsNullOrEmpty(value) ? null : value;

@@ -8,10 +8,10 @@ namespace Talrotro.FunctionBuilder.Common.Parsers
     /// </summary>
     public class ExcelRefAndRangeParser
     {
-        private const string Cell = @"\$?([A-Za-z]{1,3})\$?([0-9]{1,7})";
+        private const string CELL = @"\$?([A-Za-z]{1,3})\$?([0-9]{1,7})";
 
         private static readonly Regex RefOrRange =
-            new Regex(@"^(?:(?:'[^']+'|[A-Za-z0-9_.]+)!)?" + Cell + "(?::" + Cell + ")?$");
+            new Regex(@"^(?:(?:'[^']+'|[A-Za-z0-9_.]+)!)?" + CELL + "(?::" + CELL + ")?$");
 
         public bool GetIsRefOrRange(string text)
         {
