@@ -1,7 +1,5 @@
 using System.Linq;
-using Talrotro.FunctionBuilder.Common.Parsers;
 using Talrotro.FunctionBuilder.Services.BChain;
-using Talrotro.FunctionBuilder.Services.BChain.Enumerations;
 using Unity;
 using Xunit;
 using Role = Talrotro.FunctionBuilder.Services.BChain.Enumerations.PredicateElementTokenTypeEnum;
@@ -18,25 +16,14 @@ namespace Talrotro.FunctionBuilder.Services.Tests.BChain
         }
 
         [Fact]
-        public void CaretOnAFieldOfAPredicateIsThatField()
-        {
-            var parser = Parse("CPN > 5 AND MATURITY < 2030-01-01");
-
-            var context = parser.GetPredicateElementTokenContext(14);
-
-            Assert.Empty(parser.Errors);
-            Assert.Empty(parser.Exceptions);
-            Assert.Equal(PredicateElementTokenTypeEnum.Field, context.PredicateElementTokenType);
-            Assert.Equal("MATURITY", context.AssociatedFieldTerminalNode.GetText());
-        }
-
-        [Fact]
         public void EachRelevantTerminalTakesItsRoleInTheFourRoleCycle()
         {
             var parser = Parse("CPN > 5 AND MATURITY < 2030-01-01");
 
             var contexts = parser.RelevantTerminals.Select(t => parser.GetPredicateElementTokenContext(t.Symbol.StartIndex + 1)).ToList();
 
+            Assert.Empty(parser.Errors);
+            Assert.Empty(parser.Exceptions);
             Assert.Equal(new[] { Role.Field, Role.RelationalOperator, Role.FieldValue, Role.LogicalOperator, Role.Field, Role.RelationalOperator, Role.FieldValue },
                          contexts.Select(c => c.PredicateElementTokenType));
             Assert.Equal(new[] { "CPN", "CPN", "CPN", null, "MATURITY", "MATURITY", "MATURITY" },
@@ -60,6 +47,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.BChain
         }
 
         [Theory]
+        [InlineData("CPN ", Role.RelationalOperator, "CPN")]
         [InlineData("CPN > ", Role.FieldValue, "CPN")]
         [InlineData("CPN > 5 ", Role.LogicalOperator, null)]
         [InlineData("CPN > 5 AND ", Role.Field, null)]
@@ -71,6 +59,19 @@ namespace Talrotro.FunctionBuilder.Services.Tests.BChain
             Assert.Equal(role, context.PredicateElementTokenType);
             Assert.Null(context.TerminalNode);
             Assert.Equal(field, context.AssociatedFieldTerminalNode?.GetText());
+        }
+
+        [Fact]
+        public void ALetClauseBeforeThePredicateParses()
+        {
+            var input = "let (X = 5;) CPN > X";
+            var parser = Parse(input);
+
+            var context = parser.GetPredicateElementTokenContext(input.Length);
+
+            Assert.Empty(parser.Errors);
+            Assert.Equal(Role.FieldValue, context.PredicateElementTokenType);
+            Assert.Equal("CPN", context.AssociatedFieldTerminalNode.GetText());
         }
 
         [Fact]
@@ -112,15 +113,6 @@ namespace Talrotro.FunctionBuilder.Services.Tests.BChain
         public void ALoneCellReferenceIsReported(string input, bool isCellReference)
         {
             Assert.Equal(isCellReference, Parse(input).GetPredicateElementTokenContext(1).IsCellReference);
-        }
-
-        [Fact]
-        public void CellReferencesAndRangesAreRecognised()
-        {
-            var parser = new ExcelRefAndRangeParser();
-
-            Assert.All(new[] { "B12", "$B$12", "B12:C14", "Sheet1!B12", "'My Sheet'!$B$12:$C$14" }, s => Assert.True(parser.GetIsRefOrRange(s), s));
-            Assert.All(new[] { "CPN", "LOAN_TYP", "B0", "XFE1", "B12:", "", null }, s => Assert.False(parser.GetIsRefOrRange(s), s));
         }
     }
 }

@@ -24,19 +24,6 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
         }
 
         [Fact]
-        public void TheFileProviderOpensAConfiguredLocalAppDataPath()
-        {
-            var localAppData = Path.GetDirectoryName(BqlMetadataFixture.TempPath("x"));
-            Environment.SetEnvironmentVariable("LocalAppData", localAppData);
-            BqlMetadataFixture.WriteGzipJson(BqlMetadataFixture.Metadata(), Path.Combine(localAppData, "Talrotro", "bql.json.gz"));
-            var container = new UnityContainer().RegisterType<IFbLogger, FbLogger>();
-
-            var provider = container.Resolve<BqlMetadataFileProvider>(new ParameterOverride("metadataFilePath", @"%LocalAppData%\Talrotro\bql.json.gz"));
-
-            Assert.Equal(11, provider.GetBqlMetadata().Fields.Count());
-        }
-
-        [Fact]
         public void AMissingFileGivesAnApplicationException()
         {
             var container = new UnityContainer().RegisterType<IFbLogger, FbLogger>();

@@ -22,6 +22,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             Assert.Equal(new[] { "Next Param", "<", "<=", ">", ">=" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 4, null)));
             Assert.Equal(new[] { "Next Param", "=", "=~", "=^" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("equal", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", "String" } })));
             Assert.Equal(new[] { "Next Param", ">", ">=", "><" }, BqlMetadataFixture.Keys(service.GetMatchingEntries(">", 20)));
+            Assert.Equal(new[] { "Next Param", "<", "<=", "<>" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("<", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", BqlFieldDataTypeEnum.RelativeDate } })));
         }
 
         [Fact]

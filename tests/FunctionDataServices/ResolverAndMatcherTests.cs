@@ -1,6 +1,7 @@
 using System.Linq;
 using Talrotro.FunctionBuilder.Metadata.Data;
 using Talrotro.FunctionBuilder.Metadata.Elements;
+using Talrotro.FunctionBuilder.Metadata.Elements.Interfaces;
 using Talrotro.FunctionBuilder.Metadata.Parsers;
 using Talrotro.FunctionBuilder.Services.FunctionDataResolver;
 using Talrotro.FunctionBuilder.Services.Matching;
@@ -64,10 +65,12 @@ namespace Talrotro.FunctionBuilder.Services.Tests.FunctionDataServices
         [Fact]
         public void FunctionsMatchByIdAlternativeNameOrLongDescriptionSortedById()
         {
-            var matcher = new FunctionMatcher(new FunctionBuilderMetadata(
+            var container = new UnityContainer();
+            container.RegisterInstance<IFunctionBuilderMetadata>(new FunctionBuilderMetadata(
                 new FunctionMetadata { Id = "BFxForward", ShortDescription = "FX forward", LongDescription = "Forward outright rate", AlternativeNames = new[] { "FWD" } },
                 new FunctionMetadata { Id = "BDP", ShortDescription = "Data point", LongDescription = "Reference data" },
                 new FunctionMetadata { Id = "BDH", ShortDescription = "History", LongDescription = "Historical data, forward filled" }));
+            var matcher = container.Resolve<FunctionMatcher>();
 
             Assert.Equal(new[] { "BDH", "BFxForward" }, matcher.Match("FORWARD", null).Select(k => k.Key));
             Assert.Equal(new[] { "BFxForward" }, matcher.Match("fwd", null).Select(k => k.Key));

@@ -28,7 +28,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.ValueSets
 
         private static string SettingFile
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Talrotro", "FunctionBuilder", "FunctionBuilderPreferences.xml"); }
+            get { return Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "Talrotro", "FunctionBuilder", "FunctionBuilderPreferences.xml"); }
         }
 
         [Fact]
