@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 
@@ -16,12 +15,6 @@ namespace Talrotro.FunctionBuilder.Common.IO
         public static readonly BlpApiPathConverter SharedInstance = new BlpApiPathConverter();
 
         private static readonly Regex Variable = new Regex("%([^%]+)%");
-
-        private static readonly Dictionary<string, Environment.SpecialFolder> UserFolders =
-            new Dictionary<string, Environment.SpecialFolder>(StringComparer.OrdinalIgnoreCase)
-            {
-                { "LocalAppData", Environment.SpecialFolder.LocalApplicationData }
-            };
 
         /// <summary>
         /// Null or empty passes through. Any other variable that is not set is left as it stands.
@@ -41,11 +34,10 @@ namespace Talrotro.FunctionBuilder.Common.IO
         private static string ExpandVariable(string name)
         {
             var value = Environment.GetEnvironmentVariable(name);
-            Environment.SpecialFolder folder;
 
-            if (string.IsNullOrEmpty(value) && UserFolders.TryGetValue(name, out folder))
+            if (string.IsNullOrEmpty(value) && string.Equals(name, "LocalAppData", StringComparison.OrdinalIgnoreCase))
             {
-                value = Environment.GetFolderPath(folder, Environment.SpecialFolderOption.DoNotVerify);
+                value = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify);
             }
 
             return string.IsNullOrEmpty(value) ? null : value;
