@@ -265,13 +265,12 @@ namespace Talrotro.FunctionBuilder.Services.BChain
             {
                 var currentCharacter = _input[i];
 
-                // Each quote kind toggles separately, and a quote of one kind inside the other
-                // kind's quoted text is still counted.
-                if (currentCharacter == '\'')
+                // A quote of one kind inside the other kind's quoted text is plain text.
+                if (currentCharacter == '\'' && !inDoubleQuotes)
                 {
                     inSingleQuotes = !inSingleQuotes;
                 }
-                else if (currentCharacter == '"')
+                else if (currentCharacter == '"' && !inSingleQuotes)
                 {
                     inDoubleQuotes = !inDoubleQuotes;
                 }

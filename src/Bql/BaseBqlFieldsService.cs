@@ -157,7 +157,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                     i = DESCRIPTION_FORCE_SPLIT_LENGTH;
                 }
 
-                extendedDescription = description.Substring(i).Trim();
+                extendedDescription = description.Substring(i + 1).Trim();
                 if (extendedDescription.Length > 0)
                 {
                     // if the whole string was whitespace then don't add the ...
@@ -206,15 +206,14 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                 }
                 else
                 {
-                    // A field with a null Mnemonic, Id or Description throws here. That is caught
-                    // below, and the whole search comes back empty instead of the one bad field
-                    // being skipped.
+                    // A field with no description is matched on its mnemonic and id alone. A field
+                    // with a null Mnemonic or Id throws here, and the whole search comes back empty.
                     result = bqlMetadata.Fields
                         .Where(
                             f =>
                                 f.Mnemonic.StartsWith(searchString, StringComparison.InvariantCultureIgnoreCase) ||
                                 f.Id.StartsWith(searchString, StringComparison.InvariantCultureIgnoreCase) ||
-                                f.Description.Contains(searchString, StringComparison.InvariantCultureIgnoreCase))
+                                (f.Description ?? string.Empty).Contains(searchString, StringComparison.InvariantCultureIgnoreCase))
                         .Take(maxNumber)
                         .Select(CreatKdt)
                         .ToList();

@@ -41,10 +41,10 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                 {
                     // A key or description containing the text matches, in any case. For example,
                     // "dol" matches AUD, CAD, HKD, SGD and USD through their descriptions. Entries
-                    // keep the order of the array.
+                    // keep the order of the array, at most maxNumber of them.
                     return kdts.Where(kdt => kdt.Key.StartsWith(searchString, System.StringComparison.InvariantCultureIgnoreCase) ||
                                              kdt.Key.IndexOf(searchString, System.StringComparison.InvariantCultureIgnoreCase) >= 0 ||
-                                             kdt.Description.IndexOf(searchString, System.StringComparison.InvariantCultureIgnoreCase) >= 0);
+                                             kdt.Description.IndexOf(searchString, System.StringComparison.InvariantCultureIgnoreCase) >= 0).Take(maxNumber);
                 }
             }
             // Callers always get a non-null sequence, even when nothing matches.

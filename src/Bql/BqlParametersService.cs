@@ -159,10 +159,10 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				// LAZY-LOAD to create descriptionTuple
 				if (exactMatch)
 				{
-					// Both lookups index [0] and throw IndexOutOfRange when the search text
-					// matches no field mnemonic or the field's group id is not in ParameterGroups.
+					// When the search text matches no field mnemonic or the field's group id is not
+					// in ParameterGroups, the list of parameters is empty.
 					var searchedParamGroup = metaData.Fields.Where(f => f.Mnemonic == searchString).Take(1).Select(f => f.DefaultParamterGroup);
-					var paramList = metaData.ParameterGroups.Where(pg => pg.Id == searchedParamGroup.ToArray()[0]).Take(1).Select(pg => pg.Parameters).ToArray()[0];
+					var paramList = metaData.ParameterGroups.Where(pg => pg.Id == searchedParamGroup.FirstOrDefault()).Take(1).SelectMany(pg => pg.Parameters).ToArray();
 
 					// The result follows the order of metaData.Parameters, not the group's list,
 					// and holds at most maxNumber entries. Unlike the empty-search path, there is
@@ -222,11 +222,11 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 					splitIdx = DESCRIPTION_FORCE_SPLIT_LENGTH;
 				}
 
-				extendedDescription = description.Substring(splitIdx).Trim();
+				extendedDescription = description.Substring(splitIdx + 1).Trim();
 				if (extendedDescription.Length > 0)
 				{
-					// Keeps characters up to and including splitIdx, so the break character shares
-					// both halves. If only whitespace follows, there is no split and the full text
+					// Keeps characters up to and including splitIdx, and the extended text starts
+					// after it. If only whitespace follows, there is no split and the full text
 					// stays.
 					description = description.Substring(0, (splitIdx + 1)) + "...";
 				}

@@ -121,15 +121,16 @@ namespace Talrotro.FunctionBuilder.Services.Bql
                 settings.TryGetValue("FieldId", out fieldId);
             }
 
-			// Take runs before OrderBy, so maxNumber trims the frequently used list in declared
-			// order and only the survivors are sorted. With maxNumber 3 the result is ">", ">="
-			// and "<", ordered as "<", ">", ">=".
-			var result = new List<KeyDescriptionTuple>(_frequentlyUsed.Take(maxNumber)
-															.OrderBy(s => s)
+			// The data type filter runs first, then maxNumber trims the frequently used list in
+			// declared order and only the survivors are sorted. With maxNumber 3 the result is
+			// ">", ">=" and "<", ordered as "<", ">", ">=".
+			var result = new List<KeyDescriptionTuple>(_frequentlyUsed
 															.Select(
 																s => Tuples.First(t => t.Item1 == s))
 															.Where(
                                                                 t => !hasBqlFieldDataType || t.Item3.Contains(bqlFieldDataType) || GetIsSpecialField(t, bqlFieldDataType, fieldId))
+															.Take(maxNumber)
+															.OrderBy(t => t.Item1)
 															.Select(
 																CreatKdt));
 

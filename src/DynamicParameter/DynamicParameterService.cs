@@ -37,6 +37,13 @@ namespace Talrotro.FunctionBuilder.Services.DynamicParameter
         private readonly Dictionary<string, List<IParameterMetadata>> _functionIdMetadatas = new Dictionary<string, List<IParameterMetadata>>();
 
         /// <summary>
+        /// This holds the static parameters per function Id as first given, since the merged list
+        /// that replaces them keeps the dynamic object where an id is on both sides. It is read and
+        /// written only under _syncObject.
+        /// </summary>
+        private readonly Dictionary<string, List<IParameterMetadata>> _functionIdStaticParameters = new Dictionary<string, List<IParameterMetadata>>();
+
+        /// <summary>
         /// These are parameters hidden per function. Keys match without regard to case. An entry
         /// ending in '*' hides every parameter whose name starts with the text before the star (see
         /// IsStringMatch).
@@ -152,10 +159,14 @@ namespace Talrotro.FunctionBuilder.Services.DynamicParameter
         {
             var result = new List<IParameterMetadata>();
 
-            // The static parameters are copied here because functionMetadata.Parameters is cleared
-            // further down. The copy must be taken before that clear, or the static definitions
-            // would be lost.
-            var staticParmeters = new List<IParameterMetadata>(functionMetadata.Parameters.Where(p => !p.IsDynamic));
+            // The static parameters are copied on the first request for the function Id, because
+            // functionMetadata.Parameters is cleared further down and then holds the merged list.
+            List<IParameterMetadata> staticParmeters;
+            if (!_functionIdStaticParameters.TryGetValue(functionMetadata.Id, out staticParmeters))
+            {
+                staticParmeters = new List<IParameterMetadata>(functionMetadata.Parameters.Where(p => !p.IsDynamic));
+                _functionIdStaticParameters.Add(functionMetadata.Id, staticParmeters);
+            }
 
             List<IParameterMetadata> dynamicParameters = GetDynamicParameters(functionMetadata, preceedingParameterValue).ToList();
 

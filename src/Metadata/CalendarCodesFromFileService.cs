@@ -61,12 +61,12 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                 {
                     if (_cache == null)
                     {
-                        // The list is assigned before the file is read, so a thread skipping the
-                        // lock can see a partly filled list.
-                        _cache = new List<ParameterValueMember<string>>();
-                        // A read failure leaves the partly filled list in place, so the file is
-                        // not retried on later calls.
-                        ReadCalendarCodesFile(BlpApiPathConverter.SharedInstance.ConvertPath(_calendarCodesFilePath));
+                        // The list is published only once the file is read, so a thread skipping
+                        // the lock never sees it partly filled, and a read failure is retried on
+                        // a later call.
+                        var cache = new List<ParameterValueMember<string>>();
+                        ReadCalendarCodesFile(BlpApiPathConverter.SharedInstance.ConvertPath(_calendarCodesFilePath), cache);
+                        _cache = cache;
                     }
                 }
             }
@@ -78,7 +78,8 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
         /// Reads the calendar codes file
         /// </summary>
         /// <param name="calendarCodesFilePath">the file path</param>
-        private void ReadCalendarCodesFile(string calendarCodesFilePath)
+        /// <param name="cache">the list that the codes are added to</param>
+        private void ReadCalendarCodesFile(string calendarCodesFilePath, List<ParameterValueMember<string>> cache)
         {
             if (String.IsNullOrEmpty(calendarCodesFilePath))
             {
@@ -112,7 +113,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                     // description, for example "AB,Some calendar".
                     if (values.Length == 2)
                     {
-                        _cache.Add(
+                        cache.Add(
                                    new ParameterValueMember<string>
                                    {
                                        DisplayName = values[0],
@@ -123,8 +124,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                     }
                     else
                     {
-                        // One bad line aborts the read, but the entries already added stay in the
-                        // cache.
+                        // One bad line aborts the read, and no entry of it is kept.
                         throw new FileLoadException(String.Format("The file line '{0}' is ill-formed", line));
                     }
                 }

@@ -34,18 +34,18 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                 {
                     if (_cache == null)
                     {
-                        // The list is assigned before the read, so a missing file or a failed read
-                        // leaves an empty or partly filled list that is returned from then on and
-                        // never re-read.
-                        _cache = new List<ParameterValueMember<string>>();
-                        ReadCcyCodesFile(BlpApiPathConverter.SharedInstance.ConvertPath(_currencyCodesFilePath));
+                        // The list is published only once the file is read: a missing file leaves
+                        // an empty list that is returned from then on, and a failed read is retried.
+                        var cache = new List<ParameterValueMember<string>>();
+                        ReadCcyCodesFile(BlpApiPathConverter.SharedInstance.ConvertPath(_currencyCodesFilePath), cache);
+                        _cache = cache;
                     }
                 }
             }
             return _cache;
         }
 
-        private void ReadCcyCodesFile(string currencyCodesFilePath)
+        private void ReadCcyCodesFile(string currencyCodesFilePath, List<ParameterValueMember<string>> cache)
         {
             // Only lines with exactly four comma-separated fields are accepted; the code (fourth
             // field) becomes both the display name and the primary value, and the third field
@@ -80,7 +80,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                     var tokens = s.Split(',');
                     if (tokens.Length == expectedTokens)
                     {
-                        _cache.Add(new ParameterValueMember<string>
+                        cache.Add(new ParameterValueMember<string>
                         {
                             DisplayName = tokens[ccyCodeIndex],
                             LongDescription = tokens[ccyShortDescriptionIndex],
@@ -90,8 +90,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                         continue;
                     }
 
-                    // Any other field count aborts the whole read, and rows added before this line
-                    // stay in the cache.
+                    // Any other field count aborts the whole read, and no row of it is kept.
                     throw new FileLoadException($"The file line '{s}' is ill-formed");
                 }
             }

@@ -60,9 +60,9 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                 {
                     if (_cache == null)
                     {
-                        // The list is published before either file is read, so other threads can
-                        // see it empty or part-filled.
-                        _cache = new List<ParameterValueMember<string>>();
+                        // The list is published only once the files are read, so other threads
+                        // never see it part-filled.
+                        var cache = new List<ParameterValueMember<string>>();
 
                         // "C:\\Users\\<User>\\AppData\\Local\\Talrotro\\bxla\\bbfieldsrt.tbl"
 
@@ -71,16 +71,18 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                                                    String.Format(
                                                                  "{0}\\Talrotro\\bxla\\bbfieldsrt.tbl",
                                                                  Environment.GetEnvironmentVariable("LocalAppData") ??
-                                                                 String.Empty)));
+                                                                 String.Empty)), cache);
 
                         // The legacy file is read only when the per-user file is missing or yields
                         // no entries.
-                        if (!_cache.Any())
+                        if (!cache.Any())
                         {
                             ReadRealtimeFieldsFile(
                                                    BlpApiPathConverter.SharedInstance.ConvertPath(
-                                                       _obsolescentRealtimeFieldsFilePath));
+                                                       _obsolescentRealtimeFieldsFilePath), cache);
                         }
+
+                        _cache = cache;
                     }
                 }
             }
@@ -92,7 +94,8 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
         /// Reads the realtime fields file
         /// </summary>
         /// <param name="realtimeFieldsFilePath">the file path</param>
-        private void ReadRealtimeFieldsFile(string realtimeFieldsFilePath)
+        /// <param name="cache">the list that the fields are added to</param>
+        private void ReadRealtimeFieldsFile(string realtimeFieldsFilePath, List<ParameterValueMember<string>> cache)
         {
             if (String.IsNullOrEmpty(realtimeFieldsFilePath))
             {
@@ -124,7 +127,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
                     string[] values = line.Split('|');
                     if (values.Length == 5)
                     {
-                        _cache.Add(
+                        cache.Add(
                                    new ParameterValueMember<string>
                                    {
                                        DisplayName = values[2],

@@ -33,7 +33,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
         /// <summary>
         /// The cache
         /// </summary>
-        private readonly List<ParameterValueMember<string>> _cache = new List<ParameterValueMember<string>>();
+        private List<ParameterValueMember<string>> _cache = new List<ParameterValueMember<string>>();
 
         /// <summary>
         /// Gets the value if a set
@@ -73,11 +73,11 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
 
             // With no usable curve id the cache is reset, so a later request for the same id
             // regenerates its list.
-            _cache.Clear();
+            _cache = new List<ParameterValueMember<string>>();
             _cacheCurveId = null;
 
-            // This returns the live cache list, which is empty at this point but will be refilled
-            // by a later call.
+            // This returns the cache list, which is empty at this point; a later call fills a new
+            // one.
             return _cache;
         }
 
@@ -90,13 +90,13 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
             // see if already cached
             if (!String.IsNullOrEmpty(_cacheCurveId) && _cacheCurveId == curveId)
             {
-                // Callers receive the shared cache list itself, so a later call for another id
-                // clears and refills what they hold.
+                // Callers receive the cache list itself; a later call for another id fills a new
+                // one, so what they hold stays as it was.
                 return _cache;
             }
 
             // not yet cached
-            _cache.Clear();
+            _cache = new List<ParameterValueMember<string>>();
             // The list is filled before the key is set, so an exception during generation leaves
             // the cache key null.
             _cache.AddRange(ReadValuesOfSetForCurveId(curveId));

@@ -45,6 +45,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
 
                 timer.Elapsed += (sender, args) =>
                 {
+                    timer.Dispose();
                     evs.ForEach(ev =>
                     {
                         // A null text becomes "NULL", a literal gets "_R" appended (for example

@@ -79,20 +79,14 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
             // see if already cached
             if (_cacheFieldsSearchString != null && _cacheFieldsSearchString == fieldsSearchString && _cache != null)
             {
-                // The shared list is returned, so its contents change when the search string
-                // changes on a later call.
+                // The cached list is returned; a later search for another string fills a new one.
                 return _cache;
             }
 
             // not yet cached
-            if (_cache == null)
-            {
-                _cache = new List<ParameterValueMember<string>>();
-            }
-
-            _cache.Clear();
+            _cache = new List<ParameterValueMember<string>>();
             // Generation runs before the key is updated, so a failed read leaves the old key
-            // alongside a cleared list.
+            // alongside an empty list.
             _cache.AddRange(ReadValuesOfSetForFields(fieldsSearchString));
             _cacheFieldsSearchString = fieldsSearchString;
             return _cache;

@@ -100,18 +100,12 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
             // see if already cached
             if (_cacheSecuritySearchString != null && _cacheSecuritySearchString == securitySearchString && _cache != null)
             {
-                // Returns the shared list; a later search for different text clears and refills it
-                // under the caller.
+                // Returns the cached list; a later search for different text fills a new one.
                 return _cache;
             }
 
             // not yet cached
-            if (_cache == null)
-            {
-                _cache = new List<ParameterValueMember<string>>();
-            }
-
-            _cache.Clear();
+            _cache = new List<ParameterValueMember<string>>();
             // The list is filled before the key is set, so an exception leaves the key pointing at
             // the previous search.
             _cache.AddRange(ReadValuesOfSetForSecurity(securitySearchString));

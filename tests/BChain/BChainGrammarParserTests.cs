@@ -87,6 +87,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.BChain
         [InlineData("(CPN > 5", true, 1)]
         [InlineData("CPN > 5)", true, -1)]
         [InlineData("NAME == '('", false, 0)]
+        [InlineData("NAME == \"it's\" AND (CPN > 5", true, 1)]
         public void ParenthesesOutsideQuotesAreCounted(string input, bool unbalanced, int count)
         {
             int openParenthesisCount;

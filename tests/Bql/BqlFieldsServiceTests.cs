@@ -93,6 +93,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             Assert.All(parameters, p => Assert.Equal(KeyDescriptionActionEnum.Name, p.Action));
             Assert.Equal(new[] { "Next Param", "MATURITY", "CPN" }, BqlMetadataFixture.Keys(common));
             Assert.Equal(new[] { "Next Param" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 10, new Dictionary<string, object> { { "ChainType", "Options" } })));
+            Assert.Empty(service.GetMatchingEntries("PX", 10));
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
                     Field("PR006", "PX_VOLUME", "Volume", BqlFieldDataTypeEnum.Double, new[] { "CR" }, ChainTypeEnum.Options),
                     Field("DY001", "EQY_DVD_YLD_12M", "Dividend yield", BqlFieldDataTypeEnum.Double, new[] { "CR" }, ChainTypeEnum.Equities),
                     Field("filteredFields", "CUR_MKT_CAP", "Market capitalisation", BqlFieldDataTypeEnum.Double, dataNext, ChainTypeEnum.Equities),
-                    Field("OP001", "PUT_CALL", "Put or call", BqlFieldDataTypeEnum.String, dataNext, ChainTypeEnum.Options),
+                    Field("OP001", "PUT_CALL", null, BqlFieldDataTypeEnum.String, dataNext, ChainTypeEnum.Options),
                     isin
                 },
                 Parameters = new[]

@@ -19,6 +19,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
             var stringField = new Dictionary<string, object> { { "BqlFieldDataTypeEnum", BqlFieldDataTypeEnum.String } };
 
             Assert.Equal(new[] { "Next Param", "=", "=^", "=~" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 20, stringField)));
+            Assert.Equal(new[] { "Next Param", "=", "=^", "=~" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 3, stringField)));
             Assert.Equal(new[] { "Next Param", "<", "<=", ">", ">=" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("", 4, null)));
             Assert.Equal(new[] { "Next Param", "=", "=~", "=^" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("equal", 20, new Dictionary<string, object> { { "BqlFieldDataTypeEnum", "String" } })));
             Assert.Equal(new[] { "Next Param", ">", ">=", "><" }, BqlMetadataFixture.Keys(service.GetMatchingEntries(">", 20)));
@@ -63,6 +64,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.Bql
 
             Assert.Equal(new[] { "AUD", "CAD", "HKD", "SGD", "USD" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "crncy" } })));
             Assert.Equal(new[] { "JPY" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("yen", 10, new Dictionary<string, object> { { "FieldId", "CRNCY" } })));
+            Assert.Equal(new[] { "ASSET-BASED" }, BqlMetadataFixture.Keys(service.GetMatchingEntries("asset", 10, new Dictionary<string, object> { { "FieldId", "LOAN_TYP" } })));
             Assert.Empty(service.GetMatchingEntries("dol", 10, new Dictionary<string, object> { { "FieldId", "CPN" } }));
             Assert.True(service.GetIsEnumeratedField("loan_typ"));
             Assert.False(service.GetIsEnumeratedField("CPN"));

@@ -111,6 +111,18 @@ namespace Talrotro.FunctionBuilder.Services.Tests.FunctionDataServices
             Assert.Equal(new[] { "Security", "Currency", "Output", "Points" }, rebuilt.Parameters.Select(p => p.Id));
         }
 
+        [Fact]
+        public void AParameterOnBothSidesKeepsItsStaticAttributesWhenTheSameFunctionIsMergedAgain()
+        {
+            var function = Function("BFxForward");
+            _service.GetParameterMetadata(function, null);
+
+            _service.GetParameterMetadata(function, "EURUSD Curncy");
+
+            Assert.Equal(new[] { "Security", "Currency", "Amount", "IncludeWeekends", "output", "ValueDate" }, function.Parameters.Select(p => p.Id));
+            Assert.Equal(new object[] { "Static output", 3u, "String" }, new object[] { function.Parameters[4].ShortDescription, function.Parameters[4].MaxValueCount, function.Parameters[4].BbParameterDataType });
+        }
+
         private static object Constraint(FunctionMetadata function, string id)
         {
             return function.Parameters.Single(p => p.Id == id).AcceptanceTests.Single().SourceParameterValueConstraints.Single();

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using NLog;
 using Talrotro.FunctionBuilder.Common.Logging;
 using Talrotro.FunctionBuilder.Metadata.Elements;
 using Talrotro.FunctionBuilder.Metadata.Elements.Interfaces;
@@ -67,11 +69,13 @@ namespace Talrotro.FunctionBuilder.Services.Tests.ValueSets
         }
 
         [Fact]
-        public void AnIllFormedLineAbortsTheCalendarAndCurrencyReads()
+        public void AnIllFormedLineAbortsTheCalendarAndCurrencyReadsEachTime()
         {
             var calendars = Resolve<CalendarCodesFromFileService>("calendarCodesFilePath", Write("calendars.txt", "US,United States", "GB"));
             var currencies = Resolve<CurrencyCodesFromFileService>("currencyCodesFilePath", Write("currencies.txt", "1,x,US DOLLAR,USD", "EUR"));
 
+            Assert.Throws<FileLoadException>(() => calendars.GetValuesOfSet());
+            Assert.Throws<FileLoadException>(() => currencies.GetValuesOfSet());
             Assert.Throws<FileLoadException>(() => calendars.GetValuesOfSet());
             Assert.Throws<FileLoadException>(() => currencies.GetValuesOfSet());
         }
@@ -96,6 +100,47 @@ namespace Talrotro.FunctionBuilder.Services.Tests.ValueSets
 
             Assert.Equal(new[] { "LAST_PRICE=Last price", "BID=Bid" }, Values(fields));
             Assert.Contains(LogCapture.Logs, l => l.StartsWith("Error") && l.Contains("'bad|line' is ill-formed"));
+        }
+
+        [Fact]
+        public void ASecondCallerWaitsUntilTheRealtimeFieldsAreRead()
+        {
+            Write(@"Talrotro/bxla/bbfieldsrt.tbl", "1|Last price|LAST_PRICE|x|y", "bad|line", "2|Bid|BID|x|y");
+            var service = Resolve<RealtimeFieldsFromFileService>("obsolescentRealtimeFieldsFilePath", Write("old.tbl"));
+            Task<string[]> second = null;
+            service.Logger = new CallingLogger(() =>
+            {
+                second = Task.Run(() => Values(service.GetValuesOfSet()));
+                second.Wait(500);
+            });
+
+            service.GetValuesOfSet();
+
+            Assert.Equal(new[] { "LAST_PRICE=Last price", "BID=Bid" }, second.Result);
+        }
+
+        /// <summary>
+        /// Runs an action when the service asks for its logger, which it does while reading.
+        /// </summary>
+        private class CallingLogger : IFbLogger
+        {
+            private readonly Action _action;
+
+            public CallingLogger(Action action)
+            {
+                _action = action;
+            }
+
+            public Logger GetCurrentClassLogger()
+            {
+                return LogManager.GetCurrentClassLogger();
+            }
+
+            public Logger GetLogger(object owner)
+            {
+                _action();
+                return LogManager.GetCurrentClassLogger();
+            }
         }
 
         [Fact]

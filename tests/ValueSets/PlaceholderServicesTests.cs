@@ -41,7 +41,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.ValueSets
             Assert.Equal(50, first.Count);
             Assert.Same(again, service.GetValuesOfSet(Function("Fields", null, "ab")));
             Assert.Equal(6, service.GetValuesOfSet(Function("Fields", null, "abcde")).Count());
-            Assert.Equal(6, again.Count());
+            Assert.Equal(50, again.Count());
             Assert.Empty(service.GetValuesOfSet(Function("Fields", null, "   ")));
         }
 
@@ -63,7 +63,7 @@ namespace Talrotro.FunctionBuilder.Services.Tests.ValueSets
             var values = service.GetValuesOfSet(Function("ObjectID", "C1"));
             Assert.Equal(Enumerable.Range(0, 10).Select(i => "C1_" + i), values.Select(v => v.DisplayName));
             Assert.Empty(service.GetValuesOfSet(Function("Security", "IBM")));
-            Assert.Empty(values);
+            Assert.Equal(10, values.Count());
         }
 
         [Fact]
