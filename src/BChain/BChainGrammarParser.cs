@@ -159,20 +159,18 @@ namespace Talrotro.FunctionBuilder.Services.BChain
                                     typeof(BQLGrammarParser.NumericConstantContext)
                                 };
 
-                        // Raw lexer token types that count as relevant whatever their parent rule
-                        // is. They must match the numbering in the generated BQLGrammarLexer and
-                        // need updating whenever the grammar is regenerated.
+                        // Lexer token types that count as relevant whatever their parent rule is.
                         var relevantSymbolTypes = new[]
                                                       {
-                                                          32,
-                                                          33,
-                                                          10,
-                                                          30,
-                                                          31,
-                                                          28,
-                                                          29,
-                                                          36,
-                                                          37
+                                                          BQLGrammarParser.DBL_EQ,
+                                                          BQLGrammarParser.NOT_EQ,
+                                                          BQLGrammarParser.EQ,
+                                                          BQLGrammarParser.LT,
+                                                          BQLGrammarParser.LT_EQ,
+                                                          BQLGrammarParser.GTR,
+                                                          BQLGrammarParser.GTR_EQ,
+                                                          BQLGrammarParser.AND,
+                                                          BQLGrammarParser.OR
                                                       };
 
                         // Terminals keep the order in which the walk visited them, so a node's
@@ -180,7 +178,7 @@ namespace Talrotro.FunctionBuilder.Services.BChain
                         // connector cycle.
                         _relevantTerminals =
                             _terminals
-                                .Where(t => relevantTokenTypes.Contains(((ISyntaxTree)t.Parent).GetType()) || 
+                                .Where(t => relevantTokenTypes.Contains(t.Parent.GetType()) || 
                                             relevantSymbolTypes.Contains(t.Symbol.Type))
                                 .Select(n => new RelevantNode(n)).ToList();
                     }
@@ -319,7 +317,7 @@ namespace Talrotro.FunctionBuilder.Services.BChain
                     // Built from Count rather than the node's position: with 5 terminals this
                     // gives 4, which is one past the last position, so relevant-terminal counts
                     // that are multiples of four plus one would index past the end.
-                    var fieldNodeIndex = ((int)(relevantTerminals.Count / 4)) * 4;
+                    var fieldNodeIndex = (relevantTerminals.Count / 4) * 4;
 
                     var predicateElementTokenType = (PredicateElementTokenTypeEnum)((relevantTerminalAtIndex % 4) + 1);
 
@@ -506,7 +504,7 @@ namespace Talrotro.FunctionBuilder.Services.BChain
         }
 
         /// <summary>
-        /// For token types 36 and 37 only, leading and trailing spaces are trimmed off the stored
+        /// For AND and OR only, leading and trailing spaces are trimmed off the stored
         /// span and text. The token is changed in place, so it has to be a CommonToken. An
         /// all-space token would run the index past its span.
         /// </summary>
@@ -519,8 +517,8 @@ namespace Talrotro.FunctionBuilder.Services.BChain
                 return;
             }
 
-            if (relevantTerminal.Symbol.Type != 36 && 
-                relevantTerminal.Symbol.Type != 37)
+            if (relevantTerminal.Symbol.Type != BQLGrammarParser.AND && 
+                relevantTerminal.Symbol.Type != BQLGrammarParser.OR)
             {
                 return;
             }
