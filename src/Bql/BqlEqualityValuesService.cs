@@ -64,13 +64,12 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 
 		private KeyDescriptionTuple CreatKdt(Tuple<string, string> tuple)
 		{
-			KeyDescriptionTuple keyClipTuple = new KeyDescriptionTuple()
+			return new KeyDescriptionTuple()
 			{
 				Key = tuple.Item1,
 				Description = tuple.Item2,
 				Action = KeyDescriptionActionEnum.Name
 			};
-			return keyClipTuple;
 		}
 
 		#endregion ISearchService Members

@@ -99,14 +99,13 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 
 		private KeyDescriptionTuple CreatKdt(Tuple<string, string> tuple)
 		{
-			KeyDescriptionTuple keyClipTuple = new KeyDescriptionTuple()
+			return new KeyDescriptionTuple()
 			{
 				Key = tuple.Item1,
 				Description = tuple.Item2,
 				ExtendedDescription = tuple.Item1 + " is " + tuple.Item2,
 				Action = KeyDescriptionActionEnum.Name
 			};
-			return keyClipTuple;
 		}
 
 		#endregion ISearchService Members

@@ -167,7 +167,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 					// The result follows the order of metaData.Parameters, not the group's list,
 					// and holds at most maxNumber entries. Unlike the empty-search path, there is
 					// no "Next Param" entry.
-					descriptionTuples = metaData.Parameters.AsQueryable().Join(paramList.AsQueryable(), ps1 => ps1.Id, ps2 => ps2, (ps1, ps2) => ps1).Take(maxNumber).ToList().ToList().Select(CreatKdt).ToList();
+					descriptionTuples = metaData.Parameters.AsQueryable().Join(paramList.AsQueryable(), ps1 => ps1.Id, ps2 => ps2, (ps1, ps2) => ps1).Take(maxNumber).ToList().Select(CreatKdt).ToList();
 				}
 				else
 				{
@@ -236,7 +236,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				}
 			}
 
-			KeyDescriptionTuple keyClipTuple = new KeyDescriptionTuple()
+			return new KeyDescriptionTuple()
 			{
 				Key = field.Name,
 				IsOverride = true,
@@ -245,7 +245,6 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				Action = KeyDescriptionActionEnum.Name,
 				BqlFieldDataType = BqlFieldDataTypeEnum.Boolean
 			};
-			return keyClipTuple;
 		}
 
 		private KeyDescriptionTuple CreatKdt(BqlField field)
@@ -291,7 +290,7 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				}
 			}
 
-			KeyDescriptionTuple keyClipTuple = new KeyDescriptionTuple()
+			return new KeyDescriptionTuple()
 			{
 				Key = field.Mnemonic,
 				IsOverride = true,
@@ -300,12 +299,11 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				Action = KeyDescriptionActionEnum.Name,
 				BqlFieldDataType = field.BqlFieldDataType
 			};
-			return keyClipTuple;
 		}
 
 		private KeyDescriptionTuple CreatKdt(Tuple<string, string, BqlFieldDataTypeEnum> tuple )
 		{
-			KeyDescriptionTuple keyClipTuple = new KeyDescriptionTuple()
+			return new KeyDescriptionTuple()
 			{
 				Key = tuple.Item1,
 				IsOverride = true,
@@ -314,7 +312,6 @@ namespace Talrotro.FunctionBuilder.Services.Bql
 				Action = KeyDescriptionActionEnum.Name,
 				BqlFieldDataType = this.GetBqlFieldDataType(tuple.Item3)
 			};
-			return keyClipTuple;
 		}
 
 		/// <summary>

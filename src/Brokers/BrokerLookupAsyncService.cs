@@ -36,8 +36,7 @@ namespace Talrotro.FunctionBuilder.Services.Brokers
         {
             // The task returned by the brokers service is handed back as the IAsyncResult, so
             // EndGetValuesOfSet can cast it back to the same task type.
-            var brokers = _brokersService.GetBrokers(functionData);
-            return brokers;
+            return _brokersService.GetBrokers(functionData);
         }
 
         /// <summary>
