@@ -48,7 +48,7 @@ namespace Talrotro.FunctionBuilder.Services.Metadata
         public IFbLogger Logger { get; set; }
 
         /// <summary>
-        /// GetChecker the values for the set
+        /// Gets the values for the set
         /// </summary>
         /// <param name="functionData">optional current/function data containing all other parameter values</param>
         public IEnumerable<IParameterValueMember<string>> GetValuesOfSet(IFunctionData functionData = null)

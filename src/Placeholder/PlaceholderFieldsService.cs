@@ -36,7 +36,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
         private List<ParameterValueMember<string>> _cache;
 
         /// <summary>
-        /// GetChecker the values for the set
+        /// Gets the values for the set
         /// </summary>
         /// <param name="functionData">optional current/function data containing all other parameter values</param>
         public IEnumerable<IParameterValueMember<string>> GetValuesOfSet(IFunctionData functionData = null)
@@ -58,7 +58,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
         }
 
         /// <summary>
-        /// GetChecker the values for the set
+        /// Gets the values for the set
         /// The fields returned are filtered by fieldsSearchString
         /// </summary>
         /// <param name="fieldsSearchString">the display filter</param>

@@ -27,7 +27,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
         private readonly KeyDescriptionTuple[] _emptyValueSet = new KeyDescriptionTuple[] { };
 
         /// <summary>
-        /// GetChecker the values for the set
+        /// Gets the values for the set
         /// </summary>
         /// <param name="functionData">optional current/function data containing all other parameter values</param>
         public Task<IEnumerable<KeyDescriptionTuple>> GetValuesOfSet(IFunctionData functionData = null)
@@ -49,7 +49,7 @@ namespace Talrotro.FunctionBuilder.Services.Placeholder
         }
 
         /// <summary>
-        /// GetChecker the values for the set
+        /// Gets the values for the set
         /// The fields returned are filtered by fieldsSearchString
         /// </summary>
         /// <param name="fieldsSearchString">the filter</param>

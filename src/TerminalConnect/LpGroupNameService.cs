@@ -19,7 +19,7 @@ namespace Talrotro.FunctionBuilder.Services.TerminalConnect
     /// <summary>
     /// Implementation from the base class IAsyncService
     /// </summary>
-    public IAsyncResult BeginGetValuesOfSet(IFunctionData param1, object param2)
+    public IAsyncResult BeginGetValuesOfSet(IFunctionData functionData, object additionalInfo)
     {
       return Task.Factory.StartNew(GetLpGroups);
     }
